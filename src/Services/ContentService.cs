@@ -1,6 +1,5 @@
 using BlazorApplicationInsights;
 using Microsoft.Extensions.Logging;
-using QuaneRix.EllazoV2.Data.Helpers;
 using QuaneRix.SurveyResponder.Shared.ViewModels.Campaigns.Surveys;
 using System;
 using System.Net.Http;

@@ -1,4 +1,3 @@
-using QuaneRix.EllazoV2.Data.Helpers;
 using QuaneRix.EllazoV2.Data.Models;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using QuaneRix.EllazoV2.Data.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,4 +1,3 @@
-using QuaneRix.EllazoV2.Data.Helpers;
 using System.ComponentModel.DataAnnotations;
 
 namespace QuaneRix.SurveyResponder.Shared.ViewModels.Campaigns.Surveys;
