@@ -32,7 +32,7 @@ app.MapPost("api/surveys/begin", (BeginSurveyRequest request) =>
     if (survey is null)
         return ServiceResponse<BeginSurveyResponse>.Fail($"No survey {request.SurveyId}.");
     var historyId = Interlocked.Increment(ref lastHistoryId);
-    runs[historyId] = new SurveyRun { SurveyId = survey.SurveyId };
+    runs[historyId] = new SurveyRun();
     return ServiceResponse<BeginSurveyResponse>.Succeed(
         new BeginSurveyResponse { SurveyHistoryId = historyId, SdtSurveyId = survey.SdtSurveyId ?? 0 });
 });
@@ -105,7 +105,6 @@ record SurveyData(
 /// </summary>
 class SurveyRun
 {
-    public int SurveyId { get; init; }
     public ConcurrentDictionary<int, SurveyQuestion> Answers { get; } = new();
     public SurveyContact? Contact { get; set; }
     public bool Completed { get; set; }
