@@ -32,11 +32,11 @@ namespace QuaneRix.SurveyResponder.Shared.ViewModels
     }
 
     /// <summary>
-    /// Adds a payload; the inherited factories are hidden with new so callers get the typed result.
+    /// Adds a payload; the inherited Fail is hidden with new so callers get the typed result.
     /// </summary>
     public class ServiceResponse<T> : ServiceResponse
     {
-        public static new ServiceResponse<T> Succeed(T payload)
+        public static ServiceResponse<T> Succeed(T payload)
         {
             return new ServiceResponse<T>
             {
