@@ -27,9 +27,8 @@ namespace QuaneRix.SurveyResponder.Shared.Services
 
             return await ExecuteAsync(async () =>
             {
-                var uri = $"api/ondemand/redirect-to-survey";
                 // Status is not checked; an error body is still read as a ServiceResponse.
-                var response = await _http.PostAsJsonAsync(uri, contact);
+                var response = await _http.PostAsJsonAsync("api/ondemand/redirect-to-survey", contact);
 
                 // Parsing fails and throws when the error body is not that JSON shape.
                 return await response.Content.ReadFromJsonAsync<ServiceResponse<string>>();

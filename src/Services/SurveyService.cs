@@ -45,7 +45,7 @@ namespace QuaneRix.SurveyResponder.Shared.Services
             {
                 // The whole request goes to telemetry before the post is sent, so the trace is
                 // recorded even when the post then fails.
-                await _appInsights.TrackTrace($"SurveyResponder.SurveyService Recording answer. " + JsonSerializer.Serialize(surveyAnswerRequest), SeverityLevel.Information, new Dictionary<string, object> { { "Message", surveyAnswerRequest } });
+                await _appInsights.TrackTrace("SurveyResponder.SurveyService Recording answer. " + JsonSerializer.Serialize(surveyAnswerRequest), SeverityLevel.Information, new Dictionary<string, object> { { "Message", surveyAnswerRequest } });
                 // The HTTP status is not checked here, so the body is parsed as a ServiceResponse
                 // whatever status comes back.
                 var httpResponse = await _http.PostAsJsonAsync("api/surveys/record", surveyAnswerRequest);
